@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class AnimalController : MonoBehaviour {
+	public int lives;
+	public GameObject dieEffect;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Checked every frame: once lives fall below 1, the kill is counted, the player gains 0.4
+		// bloodLife, and the effect replaces the animal.
+		if (lives < 1) {
+			TimeController.animalCounter ++;
+			PlayerHealthSystem.bloodLife += 0.4f;
+			Vector3 animalVector = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
+			GameObject dieeffect = Instantiate (dieEffect, animalVector, transform.rotation)as GameObject;
+			dieeffect.transform.parent = GameObject.Find ("GameManager").transform;
+			
+
+			Destroy (this.gameObject);
+		
+		}
+	
+	}
+}
