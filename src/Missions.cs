@@ -179,5 +179,6 @@ public class Missions : MonoBehaviour {
 	}
 
 	void DeActiveUIlable(){
+		missionText.gameObject.SetActive (false);
 	}
 }
