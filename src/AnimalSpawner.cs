@@ -51,8 +51,7 @@ public class AnimalSpawner : MonoBehaviour
 			if (Player != null && Vector3.Distance (spawnObjects [currentSpawnPosition].transform.position, Player.transform.position) > 20) {
 
 				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
-				// Every path is a copy of Paths[0] placed at the current point, even when the
-				// animal was placed at a neighbouring point.
+				// Every path is a copy of Paths[0] placed at the point the animal was placed at.
 				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
@@ -61,7 +60,7 @@ public class AnimalSpawner : MonoBehaviour
 
 			} else if (currentSpawnPosition != spawnObjects.Length - 1) {
 				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
-				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
+				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
 				newEnemy.transform.parent = animalParent.transform;
@@ -69,7 +68,7 @@ public class AnimalSpawner : MonoBehaviour
 
 			} else {
 				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
-				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
+				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
 				newEnemy.transform.parent = animalParent.transform;
@@ -77,9 +76,9 @@ public class AnimalSpawner : MonoBehaviour
 			}
 
 			if (randomSpawnPositions) {
-				// Integer Random.Range excludes its upper bound, so with 4 points this picks 0, 1
-				// or 2.
-				currentSpawnPosition = Random.Range (0, spawnObjects.Length - 1);
+				// Integer Random.Range excludes its upper bound, so with 4 points this picks 0, 1,
+				// 2 or 3.
+				currentSpawnPosition = Random.Range (0, spawnObjects.Length);
 			}
 
 			yield return new WaitForSeconds (spawnWait);

@@ -427,8 +427,6 @@ public class GameDialogs : MonoBehaviour {
 			if(transfarmCount == 1) {
 				transfarmCount = 2;
 				
-				// Unlike the Transfarm* buttons, this path does not update the spawners' Player,
-				// so enemies keep tracking the previous form's object.
 				simpleBoy.SetActive(false);
 				wolf.SetActive(false);
 				wolfBoyControlls.SetActive(true);
@@ -438,6 +436,9 @@ public class GameDialogs : MonoBehaviour {
 				face.GetComponent<Image>().sprite = wBoyImage;
 				
 				fighter = wolfBoy;
+				gameManager.GetComponent<EnemySpawner>().Player = wolfBoy;
+				gameManager.GetComponent<PoliceSpawner>().Player = wolfBoy;
+				gameManager.GetComponent<AnimalSpawner>().Player = wolfBoy;
 				GetComponent<JoystickEvent>().person = wolfBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",wolfBoy.transform.GetChild(2));
 				
@@ -449,6 +450,9 @@ public class GameDialogs : MonoBehaviour {
 				transfarmCount = 3;
 				
 				fighter = wolf;
+				gameManager.GetComponent<EnemySpawner>().Player = wolf;
+				gameManager.GetComponent<PoliceSpawner>().Player = wolf;
+				gameManager.GetComponent<AnimalSpawner>().Player = wolf;
 				GetComponent<JoystickEvent>().person = wolf;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",wolf.transform.GetChild(2));
 				
@@ -467,6 +471,9 @@ public class GameDialogs : MonoBehaviour {
 				transfarmCount = 1;
 				
 				fighter = simpleBoy;
+				gameManager.GetComponent<EnemySpawner>().Player = simpleBoy;
+				gameManager.GetComponent<PoliceSpawner>().Player = simpleBoy;
+				gameManager.GetComponent<AnimalSpawner>().Player = simpleBoy;
 				GetComponent<JoystickEvent>().person = simpleBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",simpleBoy.transform.GetChild(2));
 				
@@ -494,6 +501,9 @@ public class GameDialogs : MonoBehaviour {
 				face.GetComponent<Image>().sprite = wBoyImage;
 				
 				fighter = wolfBoy;
+				gameManager.GetComponent<EnemySpawner>().Player = wolfBoy;
+				gameManager.GetComponent<PoliceSpawner>().Player = wolfBoy;
+				gameManager.GetComponent<AnimalSpawner>().Player = wolfBoy;
 				GetComponent<JoystickEvent>().person = wolfBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",wolfBoy.transform.GetChild(2));
 				
@@ -504,6 +514,9 @@ public class GameDialogs : MonoBehaviour {
 				transfarmCount = 1;
 				
 				fighter = simpleBoy;
+				gameManager.GetComponent<EnemySpawner>().Player = simpleBoy;
+				gameManager.GetComponent<PoliceSpawner>().Player = simpleBoy;
+				gameManager.GetComponent<AnimalSpawner>().Player = simpleBoy;
 				GetComponent<JoystickEvent>().person = simpleBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",simpleBoy.transform.GetChild(2));
 				

@@ -205,10 +205,11 @@ public class LevelSelection : MonoBehaviour
 	{
 			if (Input.GetMouseButtonDown (0)) {
 
-				// Close hides every preview panel and returns to the level grid; the ms panels are
-				// not hidden on this path, only in close_func.
+				// Close hides every preview panel, forgets the choice and returns to the level grid;
+				// the ms panels are not hidden on this path, only in close_func.
 				if (hit.collider.gameObject == close) {
 					print ("jjjjjjjjjjj");
+					l1 = l2 = l3 = l4 = l5 = l6 = l7 = l8 = l9 = l10 = l11 = l12 = l13 = l14 = l15 = l16 = false;
 
 					m1.SetActive (false);
 					m2.SetActive (false);
@@ -234,8 +235,8 @@ public class LevelSelection : MonoBehaviour
 					back.SetActive (true);
 
 				}
-				// The else-if chain loads the lowest-numbered set flag, so if two flags were set
-				// (e.g. l3 and l7), level3 loads.
+				// Only the chosen tile's flag is set, as close clears them all, so the chain loads
+				// that tile's level.
 				if (hit.collider.gameObject == start) {
 					loading.SetActive(true);
 
@@ -670,9 +671,7 @@ public class LevelSelection : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike the Update path, these are separate ifs, so with several flags set every matching
-	/// LoadLevel call is made and the last one issued in the frame wins (e.g. l3 and l7 set loads
-	/// level7).
+	/// Loads the level of the tile chosen: only its flag is set, as close_func clears them all.
 	/// </summary>
 	public void start_func()
 	{
@@ -746,11 +745,12 @@ public class LevelSelection : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Restores the grid: hides all preview and ms panels plus close and start, and shows lvl and
-	/// back. The l flags are not cleared, so start after a reopen can still see an older selection.
+	/// Restores the grid: hides all preview and ms panels plus close and start, shows lvl and back,
+	/// and clears the l flags, so start loads only the tile chosen next.
 	/// </summary>
 	public void close_func()
 	{
+		l1 = l2 = l3 = l4 = l5 = l6 = l7 = l8 = l9 = l10 = l11 = l12 = l13 = l14 = l15 = l16 = false;
 
 		m1.SetActive (false);
 		m2.SetActive (false);

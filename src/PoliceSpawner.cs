@@ -61,9 +61,9 @@ public class PoliceSpawner : MonoBehaviour {
 			}
 			if (randomSpawnPositions) 
 			{
-				// The maximum is exclusive here, so the last spawn point is never picked at
-				// random.
-				currentSpawnPosition = Random.Range(0, spawnObjects.Length - 1);
+				// The maximum is exclusive here, so any spawn point, the last too, can be picked
+				// at random.
+				currentSpawnPosition = Random.Range(0, spawnObjects.Length);
 			}
 			yield return new WaitForSeconds (spawnWait);
 			//Go to next spawn position
