@@ -53,6 +53,7 @@ namespace UnityEngine {
 		public void AddForce (Vector3 force) { velocity += force * 0.02f; }
 	}
 
+	// Walks straight to its destination and stops just within stoppingDistance.
 	public class NavMeshAgent : Behaviour {
 		public float speed = 3.5f;
 		public float stoppingDistance;
@@ -66,7 +67,7 @@ namespace UnityEngine {
 		internal void Walk () {
 			float left = Vector3.Distance (transform.position, destination.Value) - stoppingDistance;
 			if (left > 0) {
-				transform.position = Vector3.MoveTowards (transform.position, destination.Value, System.Math.Min (left, speed * Time.deltaTime));
+				transform.position = Vector3.MoveTowards (transform.position, destination.Value, System.Math.Min (left + 1e-4f, speed * Time.deltaTime));
 			}
 		}
 	}
