@@ -2,6 +2,7 @@
 // and fields the scripts look up (art and sounds are blank objects), loads the main menu and plays
 // one session with a fixed sequence of touches standing for a player.
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -110,9 +111,9 @@ class Program {
 		return camera;
 	}
 
-	// A touch object: a collider seen by the camera at screen point (x, y).
-	static GameObject Touch (string name, GameObject camera, float x, float y) {
-		GameObject touch = Make (name, camera, new Vector3 (x, y, 5));
+	// A touch object: a collider seen by the camera at screen point (x, 0).
+	static GameObject Touch (string name, GameObject camera, float x) {
+		GameObject touch = Make (name, camera, new Vector3 (x, 0, 5));
 		touch.AddComponent<Collider> ();
 		touch.AddComponent<SpriteRenderer> ();
 		return touch;
@@ -121,9 +122,9 @@ class Program {
 	static void Menu () {
 		GameObject camera = Camera ();
 		MainMenuButtonScript menu = camera.AddComponent<MainMenuButtonScript> ();
-		menu.playButton = Touch ("play", camera, 0, 0);
-		menu.moreButton = Touch ("more", camera, 2, 0);
-		menu.exitButton = Touch ("exit", camera, 4, 0);
+		menu.playButton = Touch ("play", camera, 0);
+		menu.moreButton = Touch ("more", camera, 2);
+		menu.exitButton = Touch ("exit", camera, 4);
 	}
 
 	static void Levels () {
@@ -156,7 +157,7 @@ class Program {
 		for (int i = 0; i < 4; i++) {
 			Make ("Animal point", null, new Vector3 (i * 8 - 12, 0, 25)).tag = "Animal spawn position";
 		}
-		GameObject boy = Form ("simpleboy", true, manager), wolfBoy = Form ("wolfboysimple", false, manager), wolf = Form ("wolf", false, manager);
+		GameObject boy = Form ("simpleboy", true), wolfBoy = Form ("wolfboysimple", false), wolf = Form ("wolf", false);
 
 		GameObject camera = Camera ();
 		camera.AddComponent<CameraFollow> ().offset = new Vector3 (0, 5, -10);
@@ -169,26 +170,15 @@ class Program {
 		dialogs.fighter = dialogs.simpleBoy = boy;
 		dialogs.wolfBoy = wolfBoy;
 		dialogs.wolf = wolf;
-		dialogs.success = Panel ("success", false);
-		dialogs.failed = Panel ("failed", false);
+		// The dialogs, buttons and panels: blank images, hidden until the game shows them.
+		foreach (FieldInfo field in typeof (GameDialogs).GetFields ()) {
+			if (field.FieldType == typeof (GameObject) && field.GetValue (dialogs) == null) {
+				field.SetValue (dialogs, Panel (field.Name, false));
+			}
+		}
 		Make ("statement", dialogs.failed, Vector3.zero).AddComponent<Text> ();
-		dialogs.timesup = Panel ("timesup", false);
-		dialogs.gameover = Panel ("gameover", false);
-		dialogs.paused = Panel ("paused", false);
-		dialogs.allBG = Panel ("allBG", false);
-		dialogs.btn_Shoot = Panel ("btn_Shoot", false);
-		dialogs.btn_Simple = Panel ("btn_Simple", true);
-		dialogs.btn_Wolf = Panel ("btn_Wolf", true);
-		dialogs.btn_Paused = Panel ("btn_Paused", true);
-		dialogs.simpleBoyControlls = Panel ("simpleBoyControlls", true);
-		dialogs.wolfBoyControlls = Panel ("wolfBoyControlls", false);
-		dialogs.wolfControlls = Panel ("wolfControlls", false);
-		dialogs.face = Panel ("face", true);
-		dialogs.joyStick = Panel ("joyStick", false);
-		dialogs.heathBar = Panel ("heathBar", false);
-		dialogs.loading = Panel ("loading", false);
-		dialogs.MD = Panel ("MD", true);
-		dialogs.MD.transform.localScale = Vector3.zero;
+		dialogs.MD.SetActive (true);
+		dialogs.MD.transform.localScale = new Vector3 (0, 0, 1);
 		TimeController rules = camera.AddComponent<TimeController> ();
 		rules.cam = dialogs.Cam;
 		rules.maincamera = camera;
@@ -212,7 +202,7 @@ class Program {
 	}
 
 	// One of the player's three forms: an animator, the limbs that fight, child 2 for the camera.
-	static GameObject Form (string name, bool active, GameObject manager) {
+	static GameObject Form (string name, bool active) {
 		GameObject form = Make (name, null, Vector3.zero);
 		form.tag = "Player";
 		form.AddComponent<Animator> ().runtimeAnimatorController = fightAnimator;

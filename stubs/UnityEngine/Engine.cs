@@ -74,7 +74,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (MonoBehaviour b in Live<MonoBehaviour> ()) {
-				if (!b.started && b.enabled && b.gameObject.inScene) {
+				if (!b.started && b.awoken && b.enabled && b.gameObject.inScene) {
 					b.started = true;
 					Run (b, "Start");
 				}
