@@ -63,6 +63,29 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
+	public void DialogSkipsSlideTheDialogsOnThenScaleTheMissionIn () {
+		Load (5, () => level = new Level ());
+		GameDialogs d = level.dialogs;
+		foreach (GameObject panel in new GameObject[] { d.dailauge1, d.dialauge2, d.MD }) {
+			panel.SetActive (true);
+		}
+		d.dialauge2.transform.localPosition = new Vector3 (810, 0, 0);
+		d.MD.transform.localScale = new Vector3 (0, 0, 1);
+		Mission (d.MD);
+		d.skip1 ();
+		Engine.Run (2.4f);
+		Near (new Vector3 (-810, 0, 0), d.dailauge1.transform.localPosition);
+		Near (Vector3.zero, d.dialauge2.transform.localPosition);
+		d.skip2 ();
+		Engine.Run (2.2f);
+		Near (new Vector3 (-810, 0, 0), d.dialauge2.transform.localPosition);
+		Assert.False (d.MD.GetComponent<Missions> ().enabled);
+		Engine.Run (0.2f);
+		Near (Vector3.one, d.MD.transform.localScale);
+		Assert.True (d.MD.GetComponent<Missions> ().enabled);
+	}
+
+	[Fact]
 	public void CutScenesSwapBoyAndMan () {
 		LevelStart start = Start (17, 15);
 		start.boy = Engine.Prefab ("boy");
