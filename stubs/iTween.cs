@@ -1,5 +1,5 @@
-// Stand-in for the iTween tweening library: a tween behaviour that moves position, scale or euler
-// angles to the values given over time (linear for every EaseType), then sends "oncomplete".
+// Stand-in for the iTween tweening library: a tween behaviour that moves position, scale or local
+// euler angles to the values given over time (linear for every EaseType), then sends "oncomplete".
 using System;
 using System.Collections;
 using UnityEngine;
@@ -43,17 +43,15 @@ public class iTween : MonoBehaviour {
 				return transform.localScale;
 			}
 			if (kind == "rotate") {
-				return local ? transform.localEulerAngles : transform.eulerAngles;
+				return transform.localEulerAngles;
 			}
 			return local ? transform.localPosition : transform.position;
 		}
 		set {
 			if (kind == "scale") {
 				transform.localScale = value;
-			} else if (kind == "rotate" && local) {
-				transform.localEulerAngles = value;
 			} else if (kind == "rotate") {
-				transform.eulerAngles = value;
+				transform.localEulerAngles = value;
 			} else if (local) {
 				transform.localPosition = value;
 			} else {

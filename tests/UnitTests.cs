@@ -55,7 +55,7 @@ public class UnitTests : GameTest {
 		zombie.lives = 5;
 		Engine.Step ();
 		Assert.True (zombie.transform.Find ("Health").gameObject.activeSelf);
-		Assert.Equal (5, zombie.GetComponentInChildren<Slider> ().value);
+		Assert.Equal (5, zombie.gameObject.GetComponentInChildren<Slider> ().value);
 		zombie.lives = 0.5f;
 		Engine.Step ();
 		Assert.True (zombie == null);

@@ -300,7 +300,7 @@ namespace UnityEngine {
 			pairs = now;
 		}
 
-		internal static T Copy<T> (T original, Vector3? position, Quaternion? rotation) where T : Object {
+		internal static T Copy<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			GameObject source = original as GameObject ?? ((Component) (Object) original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object> ();
 			GameObject copy = Clone (source.transform, null, map);
@@ -314,10 +314,8 @@ namespace UnityEngine {
 				}
 			}
 			copy.name = source.name + "(Clone)";
-			if (position != null) {
-				copy.transform.localPosition = position.Value;
-				copy.transform.localRotation = rotation.Value;
-			}
+			copy.transform.localPosition = position;
+			copy.transform.localRotation = rotation;
 			foreach (Component c in copy.GetComponentsInChildren<Component> ()) {
 				Awake (c);
 			}

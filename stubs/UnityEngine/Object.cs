@@ -23,11 +23,7 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) { return o != null; }
 		public override bool Equals (object o) { return (object) this == o; }
 		public override int GetHashCode () { return id; }
-		public override string ToString () { return name; }
 
-		public static T Instantiate<T> (T original) where T : Object {
-			return Engine.Copy (original, null, null);
-		}
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			return Engine.Copy (original, position, rotation);
 		}
@@ -46,7 +42,6 @@ namespace UnityEngine {
 		Transform root;
 		string objectTag = "Untagged";
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name) {
 			this.name = name;
 			Engine.objects.Add (this);
@@ -54,7 +49,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return root; } }
-		public GameObject gameObject { get { return this; } }
 		public string tag { get { return objectTag; } set { objectTag = value; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy {
@@ -116,7 +110,6 @@ namespace UnityEngine {
 			return found.ToArray ();
 		}
 
-		public void SendMessage (string methodName) { SendMessage (methodName, null); }
 		public void SendMessage (string methodName, object value) {
 			if (Engine.Send (this, methodName, value) == 0) {
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
@@ -154,10 +147,7 @@ namespace UnityEngine {
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T> () { return owner.GetComponent<T> (); }
-		public T GetComponentInChildren<T> () { return owner.GetComponentInChildren<T> (); }
 		public T[] GetComponentsInChildren<T> () { return owner.GetComponentsInChildren<T> (); }
-		public void SendMessage (string methodName, object value) { owner.SendMessage (methodName, value); }
-		public void SendMessageUpwards (string methodName) { owner.SendMessageUpwards (methodName); }
 		public void SendMessageUpwards (string methodName, object value) { owner.SendMessageUpwards (methodName, value); }
 	}
 

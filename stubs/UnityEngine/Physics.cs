@@ -84,8 +84,6 @@ namespace UnityEngine {
 	public struct RaycastHit {
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics {
@@ -100,7 +98,6 @@ namespace UnityEngine {
 				if (c.enabled && distance >= 0 && distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance)) {
 					hitInfo.collider = c;
 					hitInfo.distance = distance;
-					hitInfo.point = ray.origin + ray.direction * distance;
 				}
 			}
 			return hitInfo.collider != null;

@@ -46,10 +46,6 @@ namespace UnityEngine {
 			get { return localRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler (value); }
 		}
-		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler (value); }
-		}
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformDirection (Vector3 direction) { return rotation * direction; }

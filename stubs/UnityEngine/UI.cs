@@ -15,13 +15,13 @@ namespace UnityEngine.UI {
 	public class Button : Behaviour { }
 
 	public class Slider : Behaviour {
-		float min, max = 1, current;
+		float max = 1, current;
 
-		public float minValue { get { return min; } set { min = value; this.value = current; } }
+		// Its value stays within 0 (the least value) and maxValue.
 		public float maxValue { get { return max; } set { max = value; this.value = current; } }
 		public float value {
 			get { return current; }
-			set { current = System.Math.Max (min, System.Math.Min (max, value)); }
+			set { current = System.Math.Max (0, System.Math.Min (max, value)); }
 		}
 	}
 }
