@@ -55,12 +55,11 @@ class Program {
 			GameObject prey = GameObject.FindGameObjectsWithTag ("animal").OrderBy (a => Vector3.Distance (a.transform.position, player.position)).FirstOrDefault ();
 			Vector3 way = prey == null ? Vector3.zero : prey.transform.position - player.position;
 			way.y = 0;
-			if (way.magnitude > 0.8f) {
-				way = way.normalized;
-			} else if (prey != null) {
+			// The punch is on before the fist reaches the prey: a hit counts only in the punch's cycle.
+			if (prey != null && way.magnitude < 2) {
 				player.Find ("rightHand").GetComponent<FightController> ().Punch (false);
-				way = Vector3.zero;
 			}
+			way = way.magnitude > 0.5f ? way.normalized : Vector3.zero;
 			Engine.SetAxis ("Horizontal", way.x);
 			Engine.SetAxis ("Vertical", way.z);
 			Engine.Step ();

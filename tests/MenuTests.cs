@@ -151,8 +151,12 @@ public class MenuTests : GameTest {
 			fill.gameObject.AddComponent<RectTransform> ();
 			fill.gameObject.AddComponent<loadingbar> ();
 		});
+		Engine.Step ();
+		Engine.Step ();
+		Assert.Equal ("level0", Application.loadedLevelName);
+		Assert.Equal (0.5f, fill.fillAmount);
+		Engine.Step ();
 		Assert.Equal ("level2", Application.loadedLevelName);
-		Assert.Equal (0, fill.fillAmount);
 	}
 
 	[Fact]

@@ -131,6 +131,15 @@ public class PlayerTests : GameTest {
 		Engine.Step ();
 		Assert.True (fight.foot.GetComponent<CapsuleCollider> ().enabled && !fight.rightHand.GetComponent<CapsuleCollider> ().enabled);
 		Assert.Equal (6, zombie.lives);
+		Engine.Run (1);
+		zombie.transform.position = new Vector3 (0.5f, 0, 3.5f);
+		Engine.Step ();
+		zombie.transform.position = new Vector3 (0.5f, 0, 2);
+		zombie.GetComponent<Animator> ().SetBool ("Attacking", true);
+		zombie.isPlayerHitted = true;
+		Engine.Step ();
+		Assert.Equal (6, zombie.lives);
+		Assert.True (fight.Player.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("React"));
 	}
 
 	[Fact]

@@ -317,7 +317,7 @@ public class UnitTests : GameTest {
 		GameObject path = Make ("path");
 		Make ("a", path);
 		Make ("b", path, 2, 0, 0);
-		CharacterMove walker = Make ("walker").AddComponent<CharacterMove> ();
+		CharacterMove walker = Make ("walker").AddComponent<Collider> ().gameObject.AddComponent<CharacterMove> ();
 		walker.pathsGiven = path;
 		walker.speed = 4;
 		Engine.Run (1);

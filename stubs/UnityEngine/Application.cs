@@ -19,9 +19,11 @@ namespace UnityEngine {
 		public static RuntimePlatform platform { get { return runtimePlatform; } set { runtimePlatform = value; } }
 
 		public static void LoadLevel (int index) { Load (index, index.ToString ()); }
-		public static void LoadLevel (string name) { LoadLevelAsync (name); }
+		public static void LoadLevel (string name) { Load (Engine.scenes.FindIndex (s => s.Key == name), name); }
 		public static AsyncOperation LoadLevelAsync (string name) {
-			return Load (Engine.scenes.FindIndex (s => s.Key == name), name);
+			AsyncOperation operation = Load (Engine.scenes.FindIndex (s => s.Key == name), name);
+			operation.async = true;
+			return operation;
 		}
 
 		static AsyncOperation Load (int index, string name) {

@@ -43,13 +43,22 @@ namespace UnityEngine {
 			get { return controller; }
 			set {
 				controller = value;
-				state = null;
-				Play (value.states.Count > 0 ? value.states [0] [0] : "");
+				state = value.states.Count > 0 ? value.states [0] [0] : "";
+				entered = Engine.time;
 			}
 		}
 
+		// A state plays one cycle (1 s), then the default state returns unless its bool is true.
+		string Current () {
+			if (controller != null && controller.states.Count > 0 && state != controller.states [0] [0] && Engine.time - entered >= 1 - 1e-5 && !GetBool (state)) {
+				state = controller.states [0] [0];
+				entered += 1;
+			}
+			return state;
+		}
+
 		public void Play (string stateName) {
-			if (state != stateName) {
+			if (Current () != stateName) {
 				state = stateName;
 				entered = Engine.time;
 			}
@@ -58,14 +67,14 @@ namespace UnityEngine {
 			bools [name] = value;
 			if (controller != null && value && controller.State (name) != null) {
 				Play (name);
-			} else if (controller != null && !value && state == name && controller.states.Count > 0) {
+			} else if (controller != null && !value && Current () == name && controller.states.Count > 0) {
 				Play (controller.states [0] [0]);
 			}
 		}
 		public bool GetBool (string name) { return bools [name] is bool && (bool) bools [name]; }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) {
-			string[] found = controller == null ? null : controller.State (state);
+			string[] found = controller == null ? null : controller.State (Current ());
 			return new AnimatorStateInfo { name = state, tag = found == null ? "" : found [1], normalizedTime = (float) (Engine.time - entered) };
 		}
 	}

@@ -112,7 +112,9 @@ namespace UnityEngine {
 					Remove (d.Key);
 				}
 			}
-			if (sceneToLoad >= 0) {
+			if (sceneToLoad >= 0 && loading.async && loading.progress < 0.75f) {
+				loading.progress += 0.25f;
+			} else if (sceneToLoad >= 0) {
 				int index = sceneToLoad;
 				sceneToLoad = -1;
 				foreach (GameObject g in objects.ToArray ()) {
@@ -123,6 +125,7 @@ namespace UnityEngine {
 				Application.level = index;
 				Application.levelName = scenes [index].Key;
 				loading.isDone = true;
+				loading.progress = 1;
 				scenes [index].Value ();
 			}
 			Input.mouseDown = false;

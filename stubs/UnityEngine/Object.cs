@@ -195,7 +195,8 @@ namespace UnityEngine {
 	}
 
 	public class AsyncOperation : YieldInstruction {
+		internal bool async;
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1 : 0; } }
+		public float progress { get; internal set; }
 	}
 }

@@ -13,9 +13,9 @@ namespace UnityEngine {
 			return System.Math.Abs (d.x) < reach.x && System.Math.Abs (d.y) < reach.y && System.Math.Abs (d.z) < reach.z;
 		}
 
-		// Distance along the ray to this box, or -1 when the ray misses it.
+		// Distance along the ray to this box, or -1 when the ray misses it or starts inside it.
 		internal float Cross (Ray ray) {
-			float near = 0, far = float.PositiveInfinity;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
 			Vector3 centre = transform.position;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] min = { centre.x - size.x / 2, centre.y - size.y / 2, centre.z - size.z / 2 };
@@ -31,7 +31,7 @@ namespace UnityEngine {
 					far = System.Math.Min (far, System.Math.Max (t1, t2));
 				}
 			}
-			return near <= far ? near : -1;
+			return near >= 0 && near <= far ? near : -1;
 		}
 	}
 
