@@ -272,11 +272,13 @@ public class GameDialogs : MonoBehaviour {
 	
 	public void Btn_Main()
 	{
+		AudioListener.volume=1;
 		Application.LoadLevel(0);
 	}
 	
 	public void Btn_Restart()
 	{
+		AudioListener.volume=1;
 		restartcar = true;
 		Application.LoadLevel(Application.loadedLevel);
 		// LoadLevel completes at the end of the frame, so the loading panel still shows until the
@@ -286,6 +288,7 @@ public class GameDialogs : MonoBehaviour {
 	
 	public void Btn_Next()
 	{
+		AudioListener.volume=1;
 		Application.LoadLevel(2);
 		print ("Application");
 	}

@@ -52,6 +52,8 @@ public class LevelStart : MonoBehaviour {
 	public void skip(){
 		btn_skip.SetActive(false);
 		StopCoroutine("level6Video");
+		StopCoroutine("level13Video");
+		StopCoroutine("level15Video");
 		isSkipped = true;
 		iTween.ScaleTo(Md2, iTween.Hash ("time", 0.5, "x", 1f, "y", 1f, "islocal", true, "easeType", iTween.EaseType.spring, "oncompletetarget", gameObject, "oncomplete", "enableMission"));
 	}

@@ -116,6 +116,8 @@ public class Missions : MonoBehaviour {
 	/// running coroutine.
 	/// </summary>
 	public void StartMissionMessage(){
+		l = 0;
+		missionText.GetComponent<Text> ().text = "";
 		missionText.GetComponent<Text> ().gameObject.SetActive (true);
 		isMissionTyping = false;
 		StartCoroutine (MissionCorutine2 (mission2));

@@ -35,7 +35,8 @@ public class PlayerDeath : MonoBehaviour
 			}
 		}
 		// Either health value reaching zero kills. The effect spawns at the feet and the blood 3
-		// units higher, both parented to GameManager so they outlive this object.
+		// units higher, both parented to GameManager so they outlive this object; then the
+		// game-over dialog opens.
 		if (gameManager.GetComponent<PlayerHealthSystem> ().Life <= 0 || PlayerHealthSystem.bloodLife <= 0) {
 			Vector3 blodPos = new Vector3 (transform.position.x, transform.position.y, transform.position.z);			
 			Vector3 pos = new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z);
@@ -44,6 +45,7 @@ public class PlayerDeath : MonoBehaviour
 			clone.transform.parent = GameObject.Find ("GameManager").transform; 
 			clone2.transform.parent = GameObject.Find ("GameManager").transform;  
 			Destroy (gameObject);
+			GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_GameOver ();
 		}
 	}
 }

@@ -97,11 +97,16 @@ public class LevelTests : GameTest {
 		Assert.True (start.man == null);
 		Assert.Equal (new Vector3 (3, 0, 0), GameObject.Find ("boy(Clone)").transform.position);
 
-		start = Start (8, 6);
-		start.boy = Make ("boy");
-		start.skip ();
-		Engine.Run (7);
-		Assert.True (start.boy != null);
+		foreach (int levelNum in new int[] { 6, 13, 15 }) {
+			start = Start (levelNum + 2, levelNum);
+			start.boy = Make ("boy");
+			start.man = Make ("man");
+			start.skip ();
+			level.dialogs.Play ();
+			Engine.Run (7);
+			Assert.True (start.boy != null && start.man != null);
+			Assert.Equal (level.boy.transform.GetChild (2), level.camera.GetComponent<CameraFollow> ().target);
+		}
 	}
 
 	[Fact]
@@ -123,9 +128,10 @@ public class LevelTests : GameTest {
 	[Fact]
 	public void SecondMissionTextStaysFiveSeconds () {
 		Missions missions = null;
-		Load (2, () => missions = Mission (Make ("panel")));
+		Load (4, () => missions = Mission (Make ("panel")));
 		missions.enabled = true;
 		Engine.Step ();
+		Engine.Run (7);
 		missions.StartMissionMessage ();
 		Engine.Run (4.3f);
 		Text label = missions.missionText.GetComponent<Text> ();
@@ -190,7 +196,11 @@ public class LevelTests : GameTest {
 		}
 		Assert.True (level.rules.enabled && level.dialogs.btn_Shoot.activeSelf);
 		Assert.Equal (level.boy.transform.GetChild (2), level.camera.GetComponent<CameraFollow> ().target);
-		level.dialogs.Btn_Next ();
+		foreach (System.Action exit in new System.Action[] { level.dialogs.Btn_Main, level.dialogs.Btn_Restart, level.dialogs.Btn_Next }) {
+			AudioListener.volume = 0;
+			exit ();
+			Assert.Equal (1, AudioListener.volume);
+		}
 		Engine.Step ();
 		Assert.Equal (2, Application.loadedLevel);
 	}

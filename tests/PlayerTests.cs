@@ -80,7 +80,7 @@ public class PlayerTests : GameTest {
 		level.wolf.transform.position = new Vector3 (2, 0, 0);
 		PlayerHealthSystem.bloodLife = 0;
 		Engine.Step ();
-		Assert.True (level.wolf == null && level.boy != null);
+		Assert.True (level.wolf == null && level.boy != null && level.dialogs.gameover.activeSelf);
 		Near (new Vector3 (2, 3, 0), level.manager.transform.Find ("blood(Clone)").position);
 		Near (new Vector3 (2, 0, 0), level.manager.transform.Find ("die(Clone)").position);
 
