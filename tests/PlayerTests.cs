@@ -120,6 +120,9 @@ public class PlayerTests : GameTest {
 		zombie.transform.position = new Vector3 (0.5f, 0, 2);
 		Engine.Step ();
 		Assert.Equal (zombie.transform, fight.currentTarget);
+		fight.rightHand.GetComponent<CapsuleCollider> ().enabled = true;
+		Engine.Step ();
+		Assert.Equal (20, zombie.lives);
 		fight.Punch (false);
 		Assert.True (fight.rightHand.GetComponent<CapsuleCollider> ().enabled && !fight.leftHand.GetComponent<CapsuleCollider> ().enabled);
 		Near (new Vector3 (0.5f, -0.35f, 2).normalized, fight.Player.transform.forward);
@@ -127,10 +130,14 @@ public class PlayerTests : GameTest {
 		Assert.Equal (13, zombie.lives);
 		Assert.True (zombie.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("React"));
 		Assert.Equal (1, GameObject.Find ("GameManager").transform.childCount);
+		Engine.Run (1.1f);
+		fight.Punch (false);
+		Engine.Step ();
+		Assert.Equal (6, zombie.lives);
 		fight.Kick ();
 		Engine.Step ();
 		Assert.True (fight.foot.GetComponent<CapsuleCollider> ().enabled && !fight.rightHand.GetComponent<CapsuleCollider> ().enabled);
-		Assert.Equal (6, zombie.lives);
+		Assert.Equal (-1, zombie.lives);
 		Engine.Run (1);
 		zombie.transform.position = new Vector3 (0.5f, 0, 3.5f);
 		Engine.Step ();
@@ -138,7 +145,7 @@ public class PlayerTests : GameTest {
 		zombie.GetComponent<Animator> ().SetBool ("Attacking", true);
 		zombie.isPlayerHitted = true;
 		Engine.Step ();
-		Assert.Equal (6, zombie.lives);
+		Assert.Equal (-1, zombie.lives);
 		Assert.True (fight.Player.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("React"));
 	}
 

@@ -61,6 +61,7 @@ namespace UnityEngine {
 			if (Current () != stateName) {
 				state = stateName;
 				entered = Engine.time;
+				Engine.Swing (transform);
 			}
 		}
 		public void SetBool (string name, bool value) {

@@ -303,6 +303,22 @@ namespace UnityEngine {
 			pairs = now;
 		}
 
+		// A new animator state swings the limbs: solid pairs with a collider below the animated object touch anew.
+		internal static void Swing (Transform animated) {
+			foreach (long key in pairs.Where (p => !p.Value [0].isTrigger && !p.Value [1].isTrigger && p.Value.Any (c => Below (c.transform, animated))).Select (p => p.Key).ToList ()) {
+				pairs.Remove (key);
+			}
+		}
+
+		static bool Below (Transform t, Transform above) {
+			for (t = t.parent; t != null; t = t.parent) {
+				if (t == above) {
+					return true;
+				}
+			}
+			return false;
+		}
+
 		internal static T Copy<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			GameObject source = original as GameObject ?? ((Component) (Object) original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object> ();
