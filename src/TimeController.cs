@@ -25,10 +25,10 @@ public class TimeController : MonoBehaviour {
 
 	
 	/// <summary>
-	/// One entry, in seconds, per scene index 0 to 21. A scene past that needs an entry here.
+	/// One entry, in seconds, per scene index 0 to 22. A scene past that needs an entry here.
 	/// Example: 500000 s is about 139 hours, so those levels have no practical limit.
 	/// </summary>
-	int[] timeToCompleteLevels=new int[]{180,180,100,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,1000,1000,1000};
+	int[] timeToCompleteLevels=new int[]{180,180,100,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,500000,1000,1000,1000,1000};
 	
 	public static int enemyCounter;
 	public static int policeCounter;
@@ -47,6 +47,9 @@ public class TimeController : MonoBehaviour {
 	
 	public GameObject door;
 	bool check1 = false;
+	// Set while levelComplete or levelFail waits, so a condition that holds on every frame starts
+	// only one of them at a time.
+	bool isLevelEnding = false;
 	[HideInInspector]
 	public bool canJump=false;
 	// Use this for initialization
@@ -206,9 +209,9 @@ public class TimeController : MonoBehaviour {
 						}
 		}
 
-		// Dai_Fail waits 1 s and then opens the failure dialog with an empty message.
+		// Dai_Fail waits 1 s and then opens the failure dialog with an empty message, once per crash.
 		if (heliIsCrashed) {
-
+			heliIsCrashed = false;
 			StartCoroutine ("Dai_Fail");
 		}
 		
@@ -251,6 +254,8 @@ public class TimeController : MonoBehaviour {
 	}
 
 	IEnumerator levelComplete(){
+		if (isLevelEnding) yield break;
+		isLevelEnding = true;
 		// The health bar and shoot button hide at once, before the delay.
 		GetComponent<GameDialogs>().heathBar.SetActive(false);
 		GetComponent<GameDialogs>().btn_Shoot.SetActive(false);
@@ -261,12 +266,16 @@ public class TimeController : MonoBehaviour {
 		
 		Time.timeScale = 0f;
 		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+		isLevelEnding = false;
 	}
 	IEnumerator levelFail(string statement){
+		if (isLevelEnding) yield break;
+		isLevelEnding = true;
 		GetComponent<GameDialogs>().heathBar.SetActive(false);
 		GetComponent<GameDialogs>().btn_Shoot.SetActive(false);
 		yield return new WaitForSeconds (2.5f);
 		Time.timeScale = 0f;
 		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed(statement);
+		isLevelEnding = false;
 	}
 }

@@ -7,10 +7,10 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each test starts the engine afresh with a build list of 22 scenes, index N + 2 named "levelN" as
+// Each test starts the engine afresh with a build list of 23 scenes, index N + 2 named "levelN" as
 // in the game; a test sets the build of the scenes it loads.
 public class GameTest {
-	protected Action[] builds = new Action[22];
+	protected Action[] builds = new Action[23];
 
 	public GameTest () {
 		Engine.Reset ();

@@ -306,6 +306,9 @@ public class LevelTests : GameTest {
 		Assert.Equal (0, Time.timeScale);
 		Engine.Run (5);
 		Assert.Equal (100, PlayerPrefs.GetInt ("myCash"));
+		Time.timeScale = 1;
+		Engine.Run (2.4f);
+		Assert.Equal (100, PlayerPrefs.GetInt ("myCash"));
 	}
 
 	[Fact]
@@ -315,7 +318,27 @@ public class LevelTests : GameTest {
 		Engine.Run (2.6f);
 		Assert.True (level.dialogs.failed.activeSelf);
 		Assert.Equal ("Do Not kill the Police Man!", level.dialogs.failed.transform.GetChild (0).GetComponent<Text> ().text);
+		level.dialogs.failed.SetActive (false);
+		Time.timeScale = 1;
+		Engine.Run (2.4f);
+		Assert.False (level.dialogs.failed.activeSelf);
+		Engine.Run (0.2f);
+		Assert.True (level.dialogs.failed.activeSelf);
 
+		Load (3, () => level = new Level ());
+		TimeController.heliIsCrashed = true;
+		Engine.Run (1.1f);
+		Assert.True (level.dialogs.failed.activeSelf);
+		level.dialogs.failed.SetActive (false);
+		Engine.Run (1.1f);
+		Assert.False (level.dialogs.failed.activeSelf);
+
+		TimeController.isGamePaused = true;
+		Load (22, () => level = new Level ());
+		TimeController.policeCounter = 1;
+		Engine.Run (2.6f);
+		Assert.False (level.dialogs.failed.activeSelf || TimeController.isGamePaused);
+		Assert.Equal ("1", level.rules.EnemyKilled.GetComponent<Text> ().text);
 
 		Load (8, () => level = new Level ());
 		Make ("dog").tag = "DummyPlayer";
