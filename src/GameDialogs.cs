@@ -289,7 +289,7 @@ public class GameDialogs : MonoBehaviour {
 	public void Btn_Next()
 	{
 		AudioListener.volume=1;
-		Application.LoadLevel(2);
+		Application.LoadLevel(Application.loadedLevel + 1);
 		print ("Application");
 	}
 	

@@ -202,7 +202,7 @@ public class LevelTests : GameTest {
 			Assert.Equal (1, AudioListener.volume);
 		}
 		Engine.Step ();
-		Assert.Equal (2, Application.loadedLevel);
+		Assert.Equal (6, Application.loadedLevel);
 	}
 
 	[Fact]
