@@ -17,7 +17,7 @@ public class AnimalController : MonoBehaviour {
 			TimeController.animalCounter ++;
 			PlayerHealthSystem.bloodLife += 0.4f;
 			Vector3 animalVector = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-			GameObject dieeffect = Instantiate (dieEffect, animalVector, transform.rotation)as GameObject;
+			GameObject dieeffect = Instantiate (dieEffect, animalVector, transform.rotation);
 			dieeffect.transform.parent = GameObject.Find ("GameManager").transform;
 			
 

@@ -50,25 +50,25 @@ public class AnimalSpawner : MonoBehaviour
 			// it uses the next point, or the previous one when the current point is the last.
 			if (Player != null && Vector3.Distance (spawnObjects [currentSpawnPosition].transform.position, Player.transform.position) > 20) {
 
-				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
+				GameObject newEnemy = Instantiate (animals [random], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
 				// Every path is a copy of Paths[0] placed at the point the animal was placed at.
-				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
+				SWS.PathManager newPath = Instantiate (Paths [0], spawnObjects [currentSpawnPosition].transform.position, spawnObjects [currentSpawnPosition].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
 				newEnemy.transform.parent = animalParent.transform;
 				newPath.transform.parent = animalParent.transform;
 
 			} else if (currentSpawnPosition != spawnObjects.Length - 1) {
-				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
-				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
+				GameObject newEnemy = Instantiate (animals [random], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
+				SWS.PathManager newPath = Instantiate (Paths [0], spawnObjects [currentSpawnPosition + 1].transform.position, spawnObjects [currentSpawnPosition + 1].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
 				newEnemy.transform.parent = animalParent.transform;
 				newPath.transform.parent = animalParent.transform;
 
 			} else {
-				GameObject newEnemy = (GameObject)Instantiate (animals [random], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
-				SWS.PathManager newPath = (SWS.PathManager)Instantiate (Paths [0], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
+				GameObject newEnemy = Instantiate (animals [random], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
+				SWS.PathManager newPath = Instantiate (Paths [0], spawnObjects [currentSpawnPosition - 1].transform.position, spawnObjects [currentSpawnPosition - 1].transform.rotation);
 				newEnemy.GetComponent<SWS.splineMove> ().pathContainer = newPath;
 
 				newEnemy.transform.parent = animalParent.transform;

@@ -44,7 +44,7 @@ public class EnemySpawner : MonoBehaviour {
 			if (Player == null || Vector3.Distance (spawnObjects [point].transform.position, Player.transform.position) <= 20) {
 				point = point != spawnObjects.Length - 1 ? point + 1 : point - 1;
 			}
-			GameObject newEnemy = Instantiate (Enemies [random], spawnObjects [point].transform.position, spawnObjects [point].transform.rotation) as GameObject;
+			GameObject newEnemy = Instantiate (Enemies [random], spawnObjects [point].transform.position, spawnObjects [point].transform.rotation);
 			newEnemy.transform.parent = enemyParent.transform;
 			if (randomSpawnPositions) {
 				currentSpawnPosition = Random.Range (0, spawnObjects.Length);

@@ -60,7 +60,7 @@ public class FightController : MonoBehaviour
 				// collision whatever the contact count.
 				foreach (ContactPoint contact in col.contacts) {
 					Vector3 byteVector = new Vector3 (contact.point.x, contact.point.y, contact.point.z);
-					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation)as GameObject;
+					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation);
 					byteeffect.transform.parent = GameObject.Find ("GameManager").transform;
 				}
 
@@ -77,7 +77,7 @@ public class FightController : MonoBehaviour
 
 				foreach (ContactPoint contact in col.contacts) {
 					Vector3 byteVector = new Vector3 (contact.point.x, contact.point.y, contact.point.z);
-					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation)as GameObject;
+					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation);
 					byteeffect.transform.parent = GameObject.Find ("GameManager").transform;
 				}
 

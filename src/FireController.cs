@@ -86,9 +86,9 @@ public class FireController : MonoBehaviour
 	IEnumerator shoot ()
 	{
 		shooting = true;
-		bullet = (GameObject)Instantiate (animationArrow, arrowSpawner.position, arrowSpawner.rotation);
+		bullet = Instantiate (animationArrow, arrowSpawner.position, arrowSpawner.rotation);
 		bullet.GetComponent<bulletCollision> ().arrowOwner = gameObject;
-		newArrow = (GameObject)Instantiate (arrow, arrowSpawner.position, arrowSpawner.rotation);
+		newArrow = Instantiate (arrow, arrowSpawner.position, arrowSpawner.rotation);
 		newArrow.GetComponent<Arrow> ().arrowOwner = gameObject;
 		addArrowForce = true;
 		// shooting stays true for fireRate seconds, allowing at most one shot per fireRate.

@@ -104,8 +104,8 @@ public class PLayerFireController : MonoBehaviour {
 	}
 
 	public void Shoot () {
-		bulletClone = Instantiate (bullet, bulletSpawner.position, bulletSpawner.rotation) as GameObject;
-		ignitionClone = Instantiate (ignition, bulletSpawner.position, bulletSpawner.rotation) as GameObject;
+		bulletClone = Instantiate (bullet, bulletSpawner.position, bulletSpawner.rotation);
+		ignitionClone = Instantiate (ignition, bulletSpawner.position, bulletSpawner.rotation);
 	}
 	public void ToggleLight () {
 		if (!isLightOn) {

@@ -19,7 +19,7 @@ public class PlayerFire : MonoBehaviour {
 	private void OnTriggerEnter (Collider other) {
 		if (other.gameObject.tag == "Enemy") {
 			print ("hurra!");
-			hitClone = Instantiate (hitParticle, transform.position, transform.rotation) as GameObject;
+			hitClone = Instantiate (hitParticle, transform.position, transform.rotation);
 			other.GetComponent<Collider> ().GetComponent<Animator> ().Play ("React");
 			//if I am not player helper I am able to damage
 			if (!other.GetComponent<Shooter>().amIPlayerHelper)
@@ -30,7 +30,7 @@ public class PlayerFire : MonoBehaviour {
 		}
 		if (other.gameObject.tag == "animal") {
 			print ("hurra!");
-			hitClone = Instantiate (hitParticle, transform.position, transform.rotation) as GameObject;
+			hitClone = Instantiate (hitParticle, transform.position, transform.rotation);
 			// Animals lose a fixed 10 per hit; the damage field is not used here.
 			other.GetComponent<AnimalController> ().lives -= 10;
 			Destroy (gameObject);

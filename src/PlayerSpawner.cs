@@ -22,7 +22,7 @@ public class PlayerSpawner : MonoBehaviour {
 	IEnumerator Start () {
 		for (int i = 0; i < helperCount; i++) {
 			Transform point = spawnObjects [i % spawnObjects.Length].transform;
-			GameObject newHelper = Instantiate (Helpers [Random.Range (0, Helpers.Length)], point.position, point.rotation) as GameObject;
+			GameObject newHelper = Instantiate (Helpers [Random.Range (0, Helpers.Length)], point.position, point.rotation);
 			newHelper.transform.parent = helperParent.transform;
 			yield return new WaitForSeconds (spawnWait);
 		}

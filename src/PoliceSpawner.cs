@@ -46,17 +46,17 @@ public class PoliceSpawner : MonoBehaviour {
 			// that fallback needs at least two spawn points.
 			if (Player!=null && Vector3.Distance (spawnObjects [currentSpawnPosition].transform.position, Player.transform.position) > 20) 
 			{
-				GameObject newPolice = Instantiate (Police [random], spawnObjects[currentSpawnPosition].transform.position, spawnObjects[currentSpawnPosition].transform.rotation) as GameObject;
+				GameObject newPolice = Instantiate (Police [random], spawnObjects[currentSpawnPosition].transform.position, spawnObjects[currentSpawnPosition].transform.rotation);
 				newPolice.transform.parent = policeParent.transform;
 			}
 			else if(currentSpawnPosition != spawnObjects.Length - 1)
 			{
-				GameObject newEnemy = Instantiate (Police [random], spawnObjects[currentSpawnPosition + 1].transform.position, spawnObjects[currentSpawnPosition + 1].transform.rotation) as GameObject;
+				GameObject newEnemy = Instantiate (Police [random], spawnObjects[currentSpawnPosition + 1].transform.position, spawnObjects[currentSpawnPosition + 1].transform.rotation);
 				newEnemy.transform.parent = policeParent.transform;
 			}
 			else 
 			{
-				GameObject newEnemy = Instantiate (Police [random], spawnObjects[currentSpawnPosition - 1].transform.position, spawnObjects[currentSpawnPosition - 1].transform.rotation) as GameObject;
+				GameObject newEnemy = Instantiate (Police [random], spawnObjects[currentSpawnPosition - 1].transform.position, spawnObjects[currentSpawnPosition - 1].transform.rotation);
 				newEnemy.transform.parent = policeParent.transform;
 			}
 			if (randomSpawnPositions) 

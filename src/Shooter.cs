@@ -99,14 +99,14 @@ public class Shooter :MonoBehaviour
 			{
 				// A tank's death effect spawns 2 units above its position.
 				Vector3 diePosition = new Vector3 (transform.position.x, transform.position.y + 2, transform.position.z);
-				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation) as GameObject;
+				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation);
 				X2.transform.parent=GameObject.Find("GameManager").transform;
 				Destroy(gameObject);
 			}
 			else
 			{
 				Vector3 diePosition = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation) as GameObject;
+				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation);
 				X2.transform.parent=GameObject.Find("GameManager").transform;
 				Destroy(gameObject);
 			}
