@@ -16,8 +16,7 @@ public class AnimalController : MonoBehaviour {
 		if (lives < 1) {
 			TimeController.animalCounter ++;
 			PlayerHealthSystem.bloodLife += 0.4f;
-			Vector3 animalVector = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-			GameObject dieeffect = Instantiate (dieEffect, animalVector, transform.rotation);
+			GameObject dieeffect = Instantiate (dieEffect, transform.position, transform.rotation);
 			dieeffect.transform.parent = GameObject.Find ("GameManager").transform;
 			
 

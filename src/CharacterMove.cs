@@ -38,10 +38,10 @@ public class CharacterMove : MonoBehaviour {
 	void  Update (){
 		
 		Vector3 fwd = transform.TransformDirection (Vector3.forward);  
-		Debug.DrawRay (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
+		Debug.DrawRay (transform.position+frontoffSets, fwd, Color.red);
 		// The probe ray is only 3 units long and starts at the position plus frontoffSets in world
 		// space, so the offset does not turn with the object.
-		if (Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z) , fwd, out hit,3)) {
+		if (Physics.Raycast(transform.position+frontoffSets , fwd, out hit,3)) {
 			if(hit.collider.name == "boxend")
 			{
 				// Reaching "boxend" deactivates the object, which also stops Update from running

@@ -59,8 +59,7 @@ public class FightController : MonoBehaviour
 				// One effect per contact point, but the 7-point damage is applied once per
 				// collision whatever the contact count.
 				foreach (ContactPoint contact in col.contacts) {
-					Vector3 byteVector = new Vector3 (contact.point.x, contact.point.y, contact.point.z);
-					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation);
+					GameObject byteeffect = Instantiate (byteEffect, contact.point, col.collider.transform.rotation);
 					byteeffect.transform.parent = GameObject.Find ("GameManager").transform;
 				}
 
@@ -76,8 +75,7 @@ public class FightController : MonoBehaviour
 			if (Player.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsTag ("Action")) {
 
 				foreach (ContactPoint contact in col.contacts) {
-					Vector3 byteVector = new Vector3 (contact.point.x, contact.point.y, contact.point.z);
-					GameObject byteeffect = Instantiate (byteEffect, byteVector, col.collider.transform.rotation);
+					GameObject byteeffect = Instantiate (byteEffect, contact.point, col.collider.transform.rotation);
 					byteeffect.transform.parent = GameObject.Find ("GameManager").transform;
 				}
 

@@ -44,9 +44,9 @@ public class FireController : MonoBehaviour
 
 		if (amITank) {
 			Vector3 fwd = arrowSpawner.TransformDirection (Vector3.forward * 10);//raycahst
-			Debug.DrawRay (arrowSpawner.position + new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
+			Debug.DrawRay (arrowSpawner.position + frontoffSets, fwd, Color.red);
 
-			if(Physics.Raycast (arrowSpawner.position + new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 10)){
+			if(Physics.Raycast (arrowSpawner.position + frontoffSets, fwd, out hit, 10)){
 
 				// Tanks fire near the end of each Attacking loop (fraction at or above 0.95)
 				// unless the ray hits gunShop. Any other ray hit sets the flag true, and no hit

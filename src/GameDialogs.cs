@@ -208,8 +208,7 @@ public class GameDialogs : MonoBehaviour {
 			PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel-1);
 
 		}
-		int levelOpen=PlayerPrefs.GetInt("LevelOpen");
-		print ("LevelOpen..... = "+levelOpen);
+		print ("LevelOpen..... = "+PlayerPrefs.GetInt("LevelOpen"));
 		
 	}
 	
@@ -316,7 +315,7 @@ public class GameDialogs : MonoBehaviour {
 				simpleBoy.transform.position = new Vector3(wolf.transform.position.x,wolf.transform.position.y-5,wolf.transform.position.z);     // boy positiion according to wolfs position
 				simpleBoy.transform.rotation = wolf.transform.rotation;
 			}else{
-				simpleBoy.transform.position = new Vector3(wolfBoy.transform.position.x,wolfBoy.transform.position.y,wolfBoy.transform.position.z);     // boy positiion according to wolf boy's position
+				simpleBoy.transform.position = wolfBoy.transform.position;     // boy positiion according to wolf boy's position
 				simpleBoy.transform.rotation = wolfBoy.transform.rotation;
 			}
 			
@@ -358,7 +357,7 @@ public class GameDialogs : MonoBehaviour {
 				wolfBoy.transform.position = new Vector3(wolf.transform.position.x,wolf.transform.position.y-5,wolf.transform.position.z); // Wolf boy's position according to wolf's posiition
 				wolfBoy.transform.rotation = wolf.transform.rotation;
 			}else{
-				wolfBoy.transform.position = new Vector3(simpleBoy.transform.position.x,simpleBoy.transform.position.y,simpleBoy.transform.position.z);
+				wolfBoy.transform.position = simpleBoy.transform.position;
 				wolfBoy.transform.rotation = simpleBoy.transform.rotation;
 			}
 			btn_Simple.GetComponent<Image>().color = Color.white;
@@ -391,10 +390,10 @@ public class GameDialogs : MonoBehaviour {
 		if(!wolf.activeSelf){
 			
 			if(wolfBoy.activeSelf){
-				wolf.transform.position = new Vector3(wolfBoy.transform.position.x,wolfBoy.transform.position.y,wolfBoy.transform.position.z);
+				wolf.transform.position = wolfBoy.transform.position;
 				wolf.transform.rotation = wolfBoy.transform.rotation;
 			}else{
-				wolf.transform.position = new Vector3(simpleBoy.transform.position.x, simpleBoy.transform.position.y, simpleBoy.transform.position.z);
+				wolf.transform.position = simpleBoy.transform.position;
 				wolf.transform.rotation = simpleBoy.transform.rotation;
 			}
 			
@@ -445,7 +444,7 @@ public class GameDialogs : MonoBehaviour {
 				GetComponent<JoystickEvent>().person = wolfBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",wolfBoy.transform.GetChild(2));
 				
-				wolfBoy.transform.position = new Vector3(simpleBoy.transform.position.x,simpleBoy.transform.position.y,simpleBoy.transform.position.z);
+				wolfBoy.transform.position = simpleBoy.transform.position;
 				
 				wolfBoy.transform.rotation = simpleBoy.transform.rotation;
 				wolfBoy.SetActive(true);
@@ -465,7 +464,7 @@ public class GameDialogs : MonoBehaviour {
 				
 				face.GetComponent<Image>().sprite = wolfImage;
 				
-				wolf.transform.position = new Vector3(wolfBoy.transform.position.x,wolfBoy.transform.position.y,wolfBoy.transform.position.z);
+				wolf.transform.position = wolfBoy.transform.position;
 				wolf.transform.rotation = wolfBoy.transform.rotation;
 				wolf.SetActive(true);
 				wolfBoy.SetActive(false);
@@ -510,7 +509,7 @@ public class GameDialogs : MonoBehaviour {
 				GetComponent<JoystickEvent>().person = wolfBoy;
 				GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar",wolfBoy.transform.GetChild(2));
 				
-				wolfBoy.transform.position = new Vector3(simpleBoy.transform.position.x,simpleBoy.transform.position.y,simpleBoy.transform.position.z);
+				wolfBoy.transform.position = simpleBoy.transform.position;
 				wolfBoy.transform.rotation = simpleBoy.transform.rotation;
 				wolfBoy.SetActive(true);
 			}else if(transfarmCount == 2) {
@@ -528,7 +527,7 @@ public class GameDialogs : MonoBehaviour {
 				
 				face.GetComponent<Image>().sprite = simpleImage;
 				
-				simpleBoy.transform.position = new Vector3(wolfBoy.transform.position.x,wolfBoy.transform.position.y,wolfBoy.transform.position.z);
+				simpleBoy.transform.position = wolfBoy.transform.position;
 				simpleBoy.transform.rotation = wolfBoy.transform.rotation;
 				simpleBoy.SetActive(true);
 				wolfBoy.SetActive(false);

@@ -84,7 +84,7 @@ public class LevelStart : MonoBehaviour {
 	/// </summary>
 	IEnumerator level6Video(){
 		yield return new WaitForSeconds(6.5f);
-		GameObject particles = Instantiate (man, boy.transform.position, boy.transform.transform.rotation);
+		Instantiate (man, boy.transform.position, boy.transform.rotation);
 		Destroy (boy);
 		wolf.transform.GetChild (4).GetComponent<SkinnedMeshRenderer> ().materials = newMaterial; 
 	}
@@ -93,14 +93,14 @@ public class LevelStart : MonoBehaviour {
 	/// </summary>
 	IEnumerator level13Video(){
 		yield return new WaitForSeconds(5f);
-		GameObject pieces = Instantiate (boy, man.transform.position, man.transform.rotation);
+		Instantiate (boy, man.transform.position, man.transform.rotation);
 		Destroy (man);
 	}
 	IEnumerator level15Video(){
 		yield return new WaitForSeconds(2f);
 		GameObject.FindWithTag ("MainCamera").SendMessageUpwards("SetTar6"); 
 		yield return new WaitForSeconds(3f);
-		GameObject pieces = Instantiate (boy, man.transform.position, man.transform.rotation);
+		Instantiate (boy, man.transform.position, man.transform.rotation);
 		Destroy (man);
 	}
 }

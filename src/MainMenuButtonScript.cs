@@ -87,6 +87,6 @@ public class MainMenuButtonScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator ChangeButtonState(GameObject gob){
 		yield return new WaitForSeconds(0.2f);
-		gob.GetComponent<SpriteRenderer>().color=new Color(1,1,1);
+		gob.GetComponent<SpriteRenderer>().color=Color.white;
 	}
 }

@@ -20,7 +20,7 @@ public class PlayerFire : MonoBehaviour {
 		if (other.gameObject.tag == "Enemy") {
 			print ("hurra!");
 			hitClone = Instantiate (hitParticle, transform.position, transform.rotation);
-			other.GetComponent<Collider> ().GetComponent<Animator> ().Play ("React");
+			other.GetComponent<Animator> ().Play ("React");
 			//if I am not player helper I am able to damage
 			if (!other.GetComponent<Shooter>().amIPlayerHelper)
 			{

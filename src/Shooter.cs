@@ -105,8 +105,7 @@ public class Shooter :MonoBehaviour
 			}
 			else
 			{
-				Vector3 diePosition = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation);
+				GameObject X2 = Instantiate (dieEffect, transform.position, transform.rotation);
 				X2.transform.parent=GameObject.Find("GameManager").transform;
 				Destroy(gameObject);
 			}

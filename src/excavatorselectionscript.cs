@@ -34,7 +34,7 @@ public class excavatorselectionscript : MonoBehaviour {
 		bus = 1;
 		sel = false;
 		exnumber = 1;
-		totalSCore.text = "" + PlayerPrefs.GetInt("myCash").ToString() + "";
+		totalSCore.text = PlayerPrefs.GetInt("myCash").ToString();
 	}
 	
 	// Update is called once per frame
