@@ -16,9 +16,9 @@ public class EnemybulletShooter : MonoBehaviour {
 		// not the spawner's.
 		if (Input.GetKeyDown("return") && (timetofire + 0.5f) < Time.time)
 		{  
-			GameObject newtank = Instantiate(bullet.gameObject, spawner.transform.position, spawner.transform.rotation);
+			GameObject newBullet = Instantiate(bullet.gameObject, spawner.transform.position, spawner.transform.rotation);
 
-			newtank.GetComponent<Rigidbody>().velocity = transform.forward * 100;
+			newBullet.GetComponent<Rigidbody>().velocity = transform.forward * 100;
 			timetofire = Time.time;
 		}
 	}

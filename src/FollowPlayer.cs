@@ -9,11 +9,11 @@ public class FollowPlayer : MonoBehaviour {
 	public GameObject player;
 	NavMeshAgent agent;
 	float distance;
-	bool check;
+	bool isInRange;
 	
 	void Start () {
 		
-		check=false;
+		isInRange=false;
 		agent = transform.GetComponent<NavMeshAgent>();
 	}
 	void Update () {
@@ -38,17 +38,17 @@ public class FollowPlayer : MonoBehaviour {
 			
 			if(distance<=agent.stoppingDistance)
 			{
-				// check keeps the attack flag from being set again every frame while in range;
+				// isInRange keeps the attack flag from being set again every frame while in range;
 				// leaving range clears both.
-				if(!check)
+				if(!isInRange)
 				{
-					check=true;
+					isInRange=true;
 					transform.GetComponent<Animator>().SetBool("Attacking",true);
 				}
 			}
 			else
 			{
-				check=false;
+				isInRange=false;
 				transform.GetComponent<Animator>().SetBool("Attacking",false);
 			}
 		}

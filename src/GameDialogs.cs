@@ -224,18 +224,18 @@ public class GameDialogs : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Time.timeScale is set to 0 even when a is false; callers resuming play set timeScale back to
+	/// Time.timeScale is set to 0 even when show is false; callers resuming play set timeScale back to
 	/// 1 afterwards.
 	/// </summary>
-	public void Dia_Paused (bool a)
+	public void Dia_Paused (bool show)
 	{
 		Chartboost.showInterstitial(CBLocation.Default);
 		TimeController.isGamePaused = true;
 		Time.timeScale = 0;
-		paused.SetActive(a);
-		allBG.SetActive(a);
+		paused.SetActive(show);
+		allBG.SetActive(show);
 		// Controls are hidden while the dialog shows and restored when it closes.
-		DisableVehControls(!a);
+		DisableVehControls(!show);
 	}	
 	
 	public void Dia_GameOver()
@@ -258,15 +258,15 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls(false);
 	}
 
-	public void DisableVehControls(bool a)
+	public void DisableVehControls(bool active)
 	{
 		// fighter may be unassigned before Play, hence the check; btn_Shoot has no such check and
 		// must always be assigned.
 		if(fighter)
 		{
-			fighter.SetActive(a);
+			fighter.SetActive(active);
 		}
-		btn_Shoot.SetActive(a);
+		btn_Shoot.SetActive(active);
 	}
 	
 	public void Btn_Main()

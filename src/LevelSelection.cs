@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour
 	int levelOpen3, levelOpen3_close;
 
 	int booslvl1,booslvl2,booslvl3,booslvl4,booslvl5;
-	int s_booslvl1,s_booslvl2,s_booslvl3,s_booslvl4,s_booslvl5;
+	int suvlvl1,suvlvl2,suvlvl3,suvlvl4,suvlvl5;
 	int zoomlvl1,zoomlvl2,zoomlvl5,zoomlvl3,zoomlvl4;
 
  	public Sprite skull, aim, skull_low;
@@ -68,11 +68,11 @@ public class LevelSelection : MonoBehaviour
 		booslvl4 = PlayerPrefs.GetInt ("LevelOpenBoos_lvl4");
 		booslvl5 = PlayerPrefs.GetInt ("LevelOpenBoos_lvl5");
 
-		s_booslvl1 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl1");
-		s_booslvl2 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl2");
-		s_booslvl3 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl3");
-		s_booslvl4 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl4");
-		s_booslvl5 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl5");
+		suvlvl1 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl1");
+		suvlvl2 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl2");
+		suvlvl3 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl3");
+		suvlvl4 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl4");
+		suvlvl5 = PlayerPrefs.GetInt ("LevelOpenSuv_lvl5");
 
 		zoomlvl1 = PlayerPrefs.GetInt ("LevelOpenZoom_lvl1");
 		zoomlvl2 = PlayerPrefs.GetInt ("LevelOpenZoom_lvl2");
@@ -125,23 +125,23 @@ public class LevelSelection : MonoBehaviour
 		if (booslvl5 == 1) {
 
 		}
-		if (s_booslvl1 == 1) {
+		if (suvlvl1 == 1) {
 			levels [1].GetComponent<Button> ().enabled = true;
 
 		}
-		if (s_booslvl2 == 1) {
+		if (suvlvl2 == 1) {
 			levels [2].GetComponent<Button> ().enabled = true;
 
 		}
-		if (s_booslvl3 == 1) {
+		if (suvlvl3 == 1) {
 			levels [3].GetComponent<Button> ().enabled = true;
 
 		}
-		if (s_booslvl4 == 1) {
+		if (suvlvl4 == 1) {
 			levels [4].GetComponent<Button> ().enabled = true;
 
 		}
-		if (s_booslvl5 == 1) {
+		if (suvlvl5 == 1) {
 
 		}
 		if (zoomlvl1 == 1) {

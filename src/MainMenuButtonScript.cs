@@ -85,8 +85,8 @@ public class MainMenuButtonScript : MonoBehaviour {
 	/// <summary>
 	/// Returns the pressed button to white 0.2 s after it was grayed.
 	/// </summary>
-	IEnumerator ChangeButtonState(GameObject gob){
+	IEnumerator ChangeButtonState(GameObject button){
 		yield return new WaitForSeconds(0.2f);
-		gob.GetComponent<SpriteRenderer>().color=Color.white;
+		button.GetComponent<SpriteRenderer>().color=Color.white;
 	}
 }

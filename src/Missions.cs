@@ -6,7 +6,7 @@ using System.Collections;
 /// </summary>
 public class Missions : MonoBehaviour {
 	public AudioClip clip;
-	private int l;
+	private int letterIndex;
 	public RectTransform missionText;
 	public AudioSource audioSource;
 	public bool isMissionTyping = false;
@@ -116,7 +116,7 @@ public class Missions : MonoBehaviour {
 	/// running coroutine.
 	/// </summary>
 	public void StartMissionMessage(){
-		l = 0;
+		letterIndex = 0;
 		missionText.GetComponent<Text> ().text = "";
 		missionText.GetComponent<Text> ().gameObject.SetActive (true);
 		isMissionTyping = false;
@@ -155,9 +155,9 @@ public class Missions : MonoBehaviour {
 	/// </summary>
 	public void missionOne(string st){
 		
-		if (l < st.Length) {
-			missionText.GetComponent<Text>().text=missionText.GetComponent<Text>().text+mission1[l];
-			l++;
+		if (letterIndex < st.Length) {
+			missionText.GetComponent<Text>().text=missionText.GetComponent<Text>().text+mission1[letterIndex];
+			letterIndex++;
 		} else {
 			// Setting the flag is what stops MissionCorutine from scheduling another pass.
 			isMissionTyping = true;
@@ -171,9 +171,9 @@ public class Missions : MonoBehaviour {
 	/// </summary>
 	public void missionTwo(string st){
 		
-		if (l < st.Length) {
-			missionText.GetComponent<Text>().text=missionText.GetComponent<Text>().text+mission2[l];
-			l++;
+		if (letterIndex < st.Length) {
+			missionText.GetComponent<Text>().text=missionText.GetComponent<Text>().text+mission2[letterIndex];
+			letterIndex++;
 		} else {
 			isMissionTyping = true;
 			Invoke("DeActiveUIlable",5f);

@@ -41,7 +41,7 @@ public class PLayerFireController : MonoBehaviour {
 	/// Latch that lets each Pick or Holster state start its coroutine once, even though Update sees
 	/// the state on many frames.
 	/// </summary>
-	private bool chek;
+	private bool isPickStarted;
 	private bool isLightOn;
 	private bool canChangeGun;
 	private bool isPickedBox;
@@ -53,20 +53,20 @@ public class PLayerFireController : MonoBehaviour {
 
 	private void Start () {
 		isRiflePicked = false;
-		chek = false;
+		isPickStarted = false;
 		isLightOn = false;
 		canChangeGun = false;
 		isPickedBox = false;
 	}
 	
 	private void Update () {
-		if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (ANIMATION_LAYER).IsName ("Pick") && !chek) {
-			chek = true;
+		if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (ANIMATION_LAYER).IsName ("Pick") && !isPickStarted) {
+			isPickStarted = true;
 			StartCoroutine (ChangeRifle ());
 		}
-		if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (ANIMATION_LAYER).IsName ("Holster") && chek) {
-			chek = false;
-			StartCoroutine (ChangeRifle2 ());
+		if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (ANIMATION_LAYER).IsName ("Holster") && isPickStarted) {
+			isPickStarted = false;
+			StartCoroutine (ChangeRifleBack ());
 		}
 	}	
 	private void OnTriggerEnter (Collider other) {
@@ -99,7 +99,7 @@ public class PLayerFireController : MonoBehaviour {
 			StartCoroutine (SwitchCamera ());
 		}
 		if (other.gameObject.tag == "MainDoor" && GameObject.FindWithTag ("MainCamera").GetComponent<TimeController>().canJump == true) {
-			StartCoroutine (SwitchCamera2 ());
+			StartCoroutine (SwitchCameraAndOpenDoor ());
 		}
 	}
 
@@ -161,7 +161,7 @@ public class PLayerFireController : MonoBehaviour {
 		bulletSpawner.gameObject.SetActive (true);
 		canChangeGun = true;
 	}
-	private IEnumerator ChangeRifle2 () {
+	private IEnumerator ChangeRifleBack () {
 		// Reverse timing: the rifle goes back after 1 s, and picking is allowed again 0.5 s later.
 		yield return new WaitForSeconds (1);
 		backRifle.SetActive (true);
@@ -183,7 +183,7 @@ public class PLayerFireController : MonoBehaviour {
 		yield return new WaitForSeconds (6f);
 		GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
 	}
-	private IEnumerator SwitchCamera2 () {
+	private IEnumerator SwitchCameraAndOpenDoor () {
 		yield return new WaitForSeconds (0.6f);
 		transform.GetComponent<Animator> ().SetBool ("Attacking",false);
 		GameObject.FindWithTag ("MainCamera").SendMessageUpwards ("SetTar2");

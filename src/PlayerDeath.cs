@@ -38,11 +38,11 @@ public class PlayerDeath : MonoBehaviour
 		// units higher, both parented to GameManager so they outlive this object; then the
 		// game-over dialog opens.
 		if (gameManager.GetComponent<PlayerHealthSystem> ().Life <= 0 || PlayerHealthSystem.bloodLife <= 0) {
-			Vector3 pos = new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z);
-			GameObject clone = Instantiate (dieEffect, transform.position, transform.rotation);
-			GameObject clone2 = Instantiate (blood, pos, transform.rotation);
-			clone.transform.parent = GameObject.Find ("GameManager").transform; 
-			clone2.transform.parent = GameObject.Find ("GameManager").transform;  
+			Vector3 bloodPos = new Vector3 (transform.position.x, transform.position.y + 3f, transform.position.z);
+			GameObject effectClone = Instantiate (dieEffect, transform.position, transform.rotation);
+			GameObject bloodClone = Instantiate (blood, bloodPos, transform.rotation);
+			effectClone.transform.parent = GameObject.Find ("GameManager").transform; 
+			bloodClone.transform.parent = GameObject.Find ("GameManager").transform;  
 			Destroy (gameObject);
 			GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_GameOver ();
 		}

@@ -99,14 +99,14 @@ public class Shooter :MonoBehaviour
 			{
 				// A tank's death effect spawns 2 units above its position.
 				Vector3 diePosition = new Vector3 (transform.position.x, transform.position.y + 2, transform.position.z);
-				GameObject X2 = Instantiate (dieEffect, diePosition, transform.rotation);
-				X2.transform.parent=GameObject.Find("GameManager").transform;
+				GameObject dieClone = Instantiate (dieEffect, diePosition, transform.rotation);
+				dieClone.transform.parent=GameObject.Find("GameManager").transform;
 				Destroy(gameObject);
 			}
 			else
 			{
-				GameObject X2 = Instantiate (dieEffect, transform.position, transform.rotation);
-				X2.transform.parent=GameObject.Find("GameManager").transform;
+				GameObject dieClone = Instantiate (dieEffect, transform.position, transform.rotation);
+				dieClone.transform.parent=GameObject.Find("GameManager").transform;
 				Destroy(gameObject);
 			}
 		} 
@@ -320,12 +320,12 @@ public class Shooter :MonoBehaviour
 	{
 		Targets = GameObject.FindGameObjectsWithTag (attackTag);
 
-		float closestTarget=Mathf.Infinity;
+		float closestTargetDistance=Mathf.Infinity;
 		foreach (GameObject go in Targets) 
 		{	
-			if (Vector3.Distance(transform.position, go.transform.position) < closestTarget && go != null)
+			if (Vector3.Distance(transform.position, go.transform.position) < closestTargetDistance && go != null)
 			{
-				closestTarget=Vector3.Distance (transform.position, go.transform.position);
+				closestTargetDistance=Vector3.Distance (transform.position, go.transform.position);
 				if (currentTarget == null || (currentTarget != null && Vector3.Distance (transform.position, currentTarget.transform.position) > 52f))
 				{
 					if (go.name!="Police(Clone)" && go.name!="Police1(Clone)" && go.name!="Police2(Clone)")
@@ -345,12 +345,12 @@ public class Shooter :MonoBehaviour
 	{
 		GameObject[] Castles = GameObject.FindGameObjectsWithTag (attackCastleTag);
 
-		float closestCastle = Mathf.Infinity;
+		float closestCastleDistance = Mathf.Infinity;
 		foreach (GameObject go in Castles) 
 		{	
-			if (Vector3.Distance(transform.position, go.transform.position) < closestCastle && go != null)
+			if (Vector3.Distance(transform.position, go.transform.position) < closestCastleDistance && go != null)
 			{
-				closestCastle=Vector3.Distance (transform.position, go.transform.position);
+				closestCastleDistance=Vector3.Distance (transform.position, go.transform.position);
 				if (castle == null || (castle != null && Vector3.Distance (transform.position, castle.transform.position) > 52f))
 				{
 					castleAttackPosition= go.transform;

@@ -46,7 +46,7 @@ public class TimeController : MonoBehaviour {
 	public GameObject alertDialoge;
 	
 	public GameObject door;
-	bool check1 = false;
+	bool hasTriggered = false;
 	// Set while levelComplete or levelFail waits, so a condition that holds on every frame starts
 	// only one of them at a time.
 	bool isLevelEnding = false;
@@ -67,7 +67,7 @@ public class TimeController : MonoBehaviour {
 		timeToCompleteLevel = timeToCompleteLevels [Application.loadedLevel];
 		isTimeOver = false;
 		isGamePaused = false;
-		check1 = false;
+		hasTriggered = false;
 		canJump = false;
 	}
 
@@ -105,9 +105,9 @@ public class TimeController : MonoBehaviour {
 						}
 				}
 		if (Application.loadedLevel == 5) {
-			// check1 makes each wave or alert trigger fire only once per level. Start clears it.
-			if(enemyCounter >= 2 && check1 == false){
-				check1 = true;
+			// hasTriggered makes each wave or alert trigger fire only once per level. Start clears it.
+			if(enemyCounter >= 2 && hasTriggered == false){
+				hasTriggered = true;
 				gameManager.GetComponent<EnemySpawner>().reSpawnEnemies(true);
 			}
 						if (enemyCounter >= 12) {
@@ -116,8 +116,8 @@ public class TimeController : MonoBehaviour {
 		}
 		
 		if (Application.loadedLevel == 6) {
-						if (enemyCounter >= 7 && check1 == false) {
-				check1 = true;
+						if (enemyCounter >= 7 && hasTriggered == false) {
+				hasTriggered = true;
 				canJump = true;
 				// The alert scales in over 0.5 s, and hideAlert scales it back to zero 3 s later.
 				iTween.ScaleTo(alertDialoge, iTween.Hash ("time", 0.5, "x", 1f, "y", 1f, "islocal", true, "easeType", iTween.EaseType.spring));
@@ -153,8 +153,8 @@ public class TimeController : MonoBehaviour {
 				}
 		
 		if (Application.loadedLevel == 10) {
-						if (enemyCounter >= 35 && check1 == false) {
-				check1 = true;
+						if (enemyCounter >= 35 && hasTriggered == false) {
+				hasTriggered = true;
 								captureZombie.SetActive (true);
 				}
 				}
@@ -171,8 +171,8 @@ public class TimeController : MonoBehaviour {
 		if (Application.loadedLevel == 13) {
 		}
 		if (Application.loadedLevel == 14) {
-			if (enemyCounter >= 10 && check1 == false) {
-				check1 = true;
+			if (enemyCounter >= 10 && hasTriggered == false) {
+				hasTriggered = true;
 				canJump = true;
                 // The door turns to local y = -10 at speed 50, while the alert shows and the wave
                 // respawns.
@@ -184,8 +184,8 @@ public class TimeController : MonoBehaviour {
 				}
 		
 		if (Application.loadedLevel == 15) {
-						if (enemyCounter >= 5 && check1 == false) {
-								check1 = true;
+						if (enemyCounter >= 5 && hasTriggered == false) {
+								hasTriggered = true;
 								gameManager.GetComponent<EnemySpawner>().reSpawnEnemies(true);
 						}
 						if (enemyCounter >= 45) {
@@ -193,8 +193,8 @@ public class TimeController : MonoBehaviour {
 				}
 		}
 		if (Application.loadedLevel == 16) {
-			if (enemyCounter >= 9 && check1 == false) {
-				check1 = true;
+			if (enemyCounter >= 9 && hasTriggered == false) {
+				hasTriggered = true;
 				canJump = true;
                 iTween.RotateTo(door, iTween.Hash("speed", 50f, "y", -10f, "islocal", true, "easetype", iTween.EaseType.spring));
 				iTween.ScaleTo(alertDialoge, iTween.Hash ("time", 0.5, "x", 1f, "y", 1f, "islocal", true, "easeType", iTween.EaseType.spring));
@@ -203,8 +203,8 @@ public class TimeController : MonoBehaviour {
 						}
 		}
 		if (Application.loadedLevel == 17) {
-						if (enemyCounter >= 5 && check1 == false) {
-								check1 = true; 
+						if (enemyCounter >= 5 && hasTriggered == false) {
+								hasTriggered = true; 
 								gameManager.GetComponent<EnemySpawner>().reSpawnEnemies(true);
 						}
 		}

@@ -1,17 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Chases target every frame. check sets the attack bools once per arrival in range, and leaving
+/// Chases target every frame. isInRange sets the attack bools once per arrival in range, and leaving
 /// range clears Attacking every frame.
 /// </summary>
 public class Tutorial : MonoBehaviour {
 	public GameObject target;
 	NavMeshAgent agent;
 	float distance;
-	bool check; 
+	bool isInRange; 
 	// Use this for initialization
 	void Start () {
-		check = false;
+		isInRange = false;
 		agent = transform.GetComponent<NavMeshAgent> ();	
 	}	
 	// Update is called once per frame
@@ -20,14 +20,14 @@ public class Tutorial : MonoBehaviour {
 			agent.SetDestination (target.transform.position);
 			distance = Vector3.Distance (target.transform.position, transform.position);
 			if(distance <= agent.stoppingDistance){
-				if(check == false){
-					check = true;
+				if(isInRange == false){
+					isInRange = true;
 					transform.GetComponent<Animator>().SetBool("canidle",false);
 					transform.GetComponent<Animator>().SetBool("Attacking",true);
 				}
 			}
 			else{
-				check = false;
+				isInRange = false;
 			transform.GetComponent<Animator>().SetBool("Attacking",false);}
 		}
 	}

@@ -9,15 +9,15 @@ public class loadingbar: MonoBehaviour
 	RectTransform rectComponent;
 	Image imageComp;
 
-	AsyncOperation asych;
+	AsyncOperation asyncLoad;
 	IEnumerator Start()
 	{
 
-		asych=Application.LoadLevelAsync ("level"+LevelSelection1.levelNum);
+		asyncLoad=Application.LoadLevelAsync ("level"+LevelSelection1.levelNum);
 		rectComponent = GetComponent<RectTransform> ();
 		imageComp = rectComponent.GetComponent<Image> ();
 		imageComp.fillAmount=0;
-		yield return asych;
+		yield return asyncLoad;
 	}
 	
 	void Update()
@@ -25,7 +25,7 @@ public class loadingbar: MonoBehaviour
 		// Fill follows load progress from 0 to 1. A fill of exactly 1 resets to 0.
 		if (imageComp.fillAmount!=1)
 		{
-			imageComp.fillAmount=asych.progress;
+			imageComp.fillAmount=asyncLoad.progress;
 		}
 		else
 		{
